@@ -41,6 +41,9 @@ namespace Sample.GUI.GUIBase
 		{
 			if( disposing )
 			{
+				// under Mono a modal form disposed without Close leaves the forms that it disabled disabled
+				if(Modal)
+					Close();
 				if(components != null)
                   ((IDisposable)components).Dispose();
 			}
