@@ -112,7 +112,7 @@ namespace Sample.GUI
         protected override void OnTextChange()
         {
             searchflag = true;
-            searchfield = "";
+            searchfield = "DetailFieldOne";
             searchtext = txtsearch.Text;
             GridBind();
         }
