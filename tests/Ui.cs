@@ -8,7 +8,8 @@ using Xunit;
 
 // Plays a user at the program's forms. MessageBox.Show and ShowDialog are modal, so a timer, which their
 // loops go on firing, does the steps: each waits for an enabled form that it fits, as a user waits for a window.
-// Every message box is read into Messages and answered, with the next of Answer's buttons or else its first.
+// Every message box is read into Messages (Mono keeps its text in msgbox_text) and answered, with the next of
+// Answer's buttons or else its first.
 public class Ui : IDisposable
 {
     public readonly List<string> Messages = new List<string>();
