@@ -68,6 +68,11 @@ public class DetailTests : IDisposable
     public void EditAndDoubleClickSaveTheChangedRow()
     {
         AddRow(tag + "a");
+        // the grid in an MDI parent
+        Form parent = new Form();
+        parent.IsMdiContainer = true;
+        grid.MdiParent = parent;
+        parent.Show();
         grid.Show();
         Select(tag + "a");
         string loaded = null;
@@ -94,6 +99,7 @@ public class DetailTests : IDisposable
             .Run(() => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Find<DataGrid>(grid, "Grid"), new object[] { EventArgs.Empty }));
         Assert.Equal(new[] { "Successfully Updated", "Successfully Updated" }, ui.Messages);
         Assert.Equal(new[] { tag + "c" }, Shown());
+        parent.Dispose();
     }
 
     [Fact]

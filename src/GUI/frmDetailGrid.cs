@@ -81,7 +81,7 @@ namespace Sample.GUI
 			if(index !=-1)
 			{
 				frmDetail frm=new frmDetail(int.Parse(Grid[index,0].ToString()),true,((System.Data.DataTable)Grid.DataSource).Rows[index],this);
-				frm.MdiParent=MdiParent;
+				frm.Owner=MdiParent;
 				frm.ShowDialog();
 			}
 			else 
@@ -144,7 +144,7 @@ namespace Sample.GUI
             if (index != -1)
             {
                 frmDetail frm = new frmDetail(int.Parse(Grid[index, 0].ToString()), true, ((System.Data.DataTable)Grid.DataSource).Rows[index], this);
-                frm.MdiParent = MdiParent;
+                frm.Owner = MdiParent;
                 frm.ShowDialog();
             }
             else
