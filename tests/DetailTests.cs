@@ -67,13 +67,15 @@ public class DetailTests : IDisposable
     [Fact]
     public void EditAndDoubleClickSaveTheChangedRow()
     {
+        AddRow(tag + "0");
         AddRow(tag + "a");
-        // the grid in an MDI parent
+        // the grid in an MDI parent, sorted newest first as a click on the detailid header sorts it
         Form parent = new Form();
         parent.IsMdiContainer = true;
         grid.MdiParent = parent;
         parent.Show();
         grid.Show();
+        View().Sort = "detailid DESC";
         Select(tag + "a");
         string loaded = null;
         ui
@@ -86,19 +88,22 @@ public class DetailTests : IDisposable
             .Run(() => Ui.Find<Button>(grid, "btnedit").PerformClick());
         Assert.Equal(tag + "a", loaded);
         Assert.Equal(new[] { "Successfully Updated" }, ui.Messages);
-        Assert.Equal(new[] { tag + "b" }, Shown());
+        Assert.Equal(new[] { tag + "0", tag + "b" }, Shown());
         Assert.True(grid.Enabled);
 
+        View().Sort = "detailid DESC";
         Select(tag + "b");
         ui
             .On<frmDetail>(f =>
             {
+                loaded = Fields(f)[0].Text;
                 Fill(f, tag + "c", "three");
                 Ui.Find<Button>(f, "btnok").PerformClick();
             })
             .Run(() => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Find<DataGrid>(grid, "Grid"), new object[] { EventArgs.Empty }));
+        Assert.Equal(tag + "b", loaded);
         Assert.Equal(new[] { "Successfully Updated", "Successfully Updated" }, ui.Messages);
-        Assert.Equal(new[] { tag + "c" }, Shown());
+        Assert.Equal(new[] { tag + "0", tag + "c" }, Shown());
         parent.Dispose();
     }
 
@@ -233,9 +238,15 @@ public class DetailTests : IDisposable
         return Rows().Single(r => r["DetailFieldOne"].ToString() == one);
     }
 
+    // selects the row at its place in the grid's view, which a sort reorders
     private void Select(string one)
     {
-        Ui.Find<DataGrid>(grid, "Grid").CurrentRowIndex = Array.IndexOf(Rows(), Row(one));
+        Ui.Find<DataGrid>(grid, "Grid").CurrentRowIndex = View().Cast<DataRowView>().ToList().FindIndex(v => v.Row == Row(one));
+    }
+
+    private DataView View()
+    {
+        return ((DataTable)Ui.Find<DataGrid>(grid, "Grid").DataSource).DefaultView;
     }
 
     private static DataRow[] Saved(Func<DataRow, bool> fits)

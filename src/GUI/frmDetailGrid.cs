@@ -80,7 +80,7 @@ namespace Sample.GUI
 			int index=Grid.CurrentRowIndex;
 			if(index !=-1)
 			{
-				frmDetail frm=new frmDetail(int.Parse(Grid[index,0].ToString()),true,((System.Data.DataTable)Grid.DataSource).Rows[index],this);
+				frmDetail frm=new frmDetail(int.Parse(Grid[index,0].ToString()),true,((System.Data.DataTable)Grid.DataSource).DefaultView[index].Row,this);
 				frm.Owner=MdiParent;
 				frm.ShowDialog();
 			}
@@ -143,7 +143,7 @@ namespace Sample.GUI
             int index = Grid.CurrentRowIndex;
             if (index != -1)
             {
-                frmDetail frm = new frmDetail(int.Parse(Grid[index, 0].ToString()), true, ((System.Data.DataTable)Grid.DataSource).Rows[index], this);
+                frmDetail frm = new frmDetail(int.Parse(Grid[index, 0].ToString()), true, ((System.Data.DataTable)Grid.DataSource).DefaultView[index].Row, this);
                 frm.Owner = MdiParent;
                 frm.ShowDialog();
             }
