@@ -241,7 +241,8 @@ public class DetailTests : IDisposable
     // selects the row at its place in the grid's view, which a sort reorders
     private void Select(string one)
     {
-        Ui.Find<DataGrid>(grid, "Grid").CurrentRowIndex = View().Cast<DataRowView>().ToList().FindIndex(v => v.Row == Row(one));
+        DataRow row = Row(one);
+        Ui.Find<DataGrid>(grid, "Grid").CurrentRowIndex = View().Cast<DataRowView>().ToList().FindIndex(v => v.Row == row);
     }
 
     private DataView View()
