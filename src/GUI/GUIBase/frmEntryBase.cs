@@ -56,7 +56,6 @@ namespace Sample.GUI.GUIBase
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frmEntryBase));
 			this.btnok = new System.Windows.Forms.Button();
 			this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.chkinactive = new System.Windows.Forms.CheckBox();

@@ -58,7 +58,6 @@ namespace Sample.GUI.GUIBase
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frmGridBase));
 			this.Grid = new System.Windows.Forms.DataGrid();
 			this.btnclose = new System.Windows.Forms.Button();
 			this.btndelete = new System.Windows.Forms.Button();
