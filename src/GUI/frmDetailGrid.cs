@@ -36,7 +36,7 @@ namespace Sample.GUI
 			if( disposing )
 			{
 				if(components != null)
-                   ((IDisposable)components).Dispose();
+                   components.Dispose();
 			}
 			base.Dispose( disposing );
 		}

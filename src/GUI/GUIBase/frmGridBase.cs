@@ -45,7 +45,7 @@ namespace Sample.GUI.GUIBase
 				if(Modal)
 					Close();
 				if(components != null)
-                  ((IDisposable)components).Dispose();
+                  components.Dispose();
 			}
 			base.Dispose( disposing );
 		}
