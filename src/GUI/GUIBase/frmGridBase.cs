@@ -72,7 +72,7 @@ namespace Sample.GUI.GUIBase
 			// 
 			// Grid
 			// 
-			this.Grid.AlternatingBackColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(192)));
+			this.Grid.AlternatingBackColor = System.Drawing.Color.FromArgb(255, 255, 192);
 			this.Grid.BackColor = System.Drawing.Color.White;
 			this.Grid.BackgroundColor = System.Drawing.Color.White;
 			this.Grid.CaptionBackColor = System.Drawing.Color.White;
