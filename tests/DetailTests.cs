@@ -10,7 +10,7 @@ using Sample.Interface;
 using Validate.Validation_Controls;
 using Xunit;
 
-// The jobs of the program, played on its forms against the database that db/start serves.
+// What a user does with the program, played on its forms against the database that db/start serves.
 public class DetailTests : IDisposable
 {
     // Each test's rows start with a text of their own, so that rows of other tests and runs don't count.
